@@ -8,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using war2_config;
 using war2_config.Properties;
 using Xunit;
 
