@@ -194,9 +194,9 @@ namespace war2_config
 
         private void RendererComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // isdirect3d is true for OpenGL as well as Direct3D 9. Both use the cnc_ddraw wrapper,
-            // and only that wrapper offers Stretched and Borderless.
-            bool isdirect3d = RendererComboBox.SelectedItem.Equals(Direct3D9Renderer.Name) || RendererComboBox.SelectedItem.Equals(OpenGLRenderer.Name);
+            // OpenGL and Direct3D 9 both use the cnc_ddraw wrapper, and only that wrapper offers
+            // Stretched and Borderless.
+            bool usesCnCDDraw = RendererComboBox.SelectedItem.Equals(Direct3D9Renderer.Name) || RendererComboBox.SelectedItem.Equals(OpenGLRenderer.Name);
             DisplayModeLabel.Enabled = DisplayModeComboBox.Enabled = !RendererComboBox.SelectedItem.Equals(DirectDrawRenderer.Name);
             MaintainAspectRatioCheckBox.Enabled = !RendererComboBox.SelectedItem.Equals(DirectDrawRenderer.Name);
             // Mouse scaling stays disabled while the hardware cursor is on, and SaveSettings
@@ -204,7 +204,7 @@ namespace war2_config
             ScaleMouseCheckBox.Enabled = !RendererComboBox.SelectedItem.Equals(DirectDrawRenderer.Name) && !HardwareCursorCheckBox.Checked;
             FilterLabel.Enabled = FilterComboBox.Enabled = RendererComboBox.SelectedItem.Equals(OpenGLRenderer.Name);
 
-            if (isdirect3d)
+            if (usesCnCDDraw)
             {
                 // The Count test stops the extra modes from being added twice when switching
                 // between OpenGL and Direct3D 9. It also removes them only when they are present.
