@@ -238,7 +238,7 @@ namespace war2_config
             // The wrapper is identified by file size alone. A size equal to the cnc_ddraw resource
             // means OpenGL or Direct3D 9, any other nonzero size means GDI, and a missing or empty
             // file (size 0) means DirectDraw.
-            long filesize = (File.Exists(DDrawDllPath) ? (new FileInfo(DDrawDllPath)).Length : 0);
+            long filesize = File.Exists(DDrawDllPath) ? new FileInfo(DDrawDllPath).Length : 0;
 
             if (filesize == OpenGLRenderer.Data.Length)
             {
